@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Xml.XPath;
 using System.Xml.Serialization;
 using System.IO;

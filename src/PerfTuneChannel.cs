@@ -75,9 +75,10 @@ namespace Intel.PerfTune.RemotingBoundary2
                         DateTime.Now.Ticks.ToString(CultureInfo.InvariantCulture);
                     channelSettings[PerfTuneChannelConfig.secure] = PerfTuneChannelConfig.SecureValue;
                     // Define our IPC channel
+                    // Each formatter provider gets only the keys it reads: Mono refuses any other.
                     IpcChannel channel = new IpcChannel(channelSettings,
-                      new BinaryClientFormatterSinkProvider(channelSettings, null),
-                      new BinaryServerFormatterSinkProvider(channelSettings, null));
+                      new BinaryClientFormatterSinkProvider(),
+                      new BinaryServerFormatterSinkProvider(new ListDictionary { { PerfTuneChannelConfig.typeFilterLevel, PerfTuneChannelConfig.typeFilterLevelValue } }, null));
 
                     // Make it live.
                     ChannelServices.RegisterChannel(channel, bool.Parse(PerfTuneChannelConfig.SecureValue));

@@ -3,7 +3,7 @@ namespace Intel.PerfTune.RemotingBoundary2
     /// <summary>
     /// Numbers are explicit; both ends of the remoting link must agree, so never renumber.
     /// </summary>
-    public enum TestState
+    public enum TestRunState
     {
         Running = 0,
         Completed = 1,

@@ -1,0 +1,9 @@
+namespace Intel.PerfTune.RemotingBoundary2
+{
+    /// <summary>
+    /// An AutoTune log entry.
+    /// </summary>
+    public interface IAutoTuneLogItem
+    {
+    }
+}
