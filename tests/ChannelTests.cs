@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Threading.Tasks;
 using Intel.PerfTune.RemotingBoundary2;
 using Xunit;
 
