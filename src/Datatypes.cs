@@ -102,12 +102,12 @@ namespace Intel.PerfTune.RemotingBoundary2
             get
             {
                 var knobData = new System.Text.StringBuilder();
-                // Parts are appended with no separator, so Active "12" with Proposed "3" builds
-                // the same string as Active "1" with Proposed "23".
-                knobData.Append(Configuration.ID);
-                knobData.Append(Enabled);
-                knobData.Append(Active != null ? Active.ToString() : "null");
-                knobData.Append(Proposed != null ? Proposed.ToString() : "null");
+                // A separator follows each part, so Active "12" with Proposed "3" builds another
+                // string than Active "1" with Proposed "23".
+                knobData.Append(Configuration.ID).Append('|');
+                knobData.Append(Enabled).Append('|');
+                knobData.Append(Active != null ? Active.ToString() : "null").Append('|');
+                knobData.Append(Proposed != null ? Proposed.ToString() : "null").Append('|');
                 knobData.Append(Committed != null ? Committed.ToString() : "null");
                 // string.GetHashCode on .NET Framework can differ between 32-bit and 64-bit
                 // processes, so a hash should be checked in the same kind of process that made it.
@@ -260,7 +260,7 @@ namespace Intel.PerfTune.RemotingBoundary2
         public int CompareTo(object rhs)
         {
             // Internal cmp supports "Knob Value" vs "Knob Value" and "Knob Value" vs Operand value comparisons
-            if (rhs.GetType() == typeof(KnobValue)) 
+            if (rhs is KnobValue)
                 return ID.CompareTo(((KnobValue)rhs).ID);
 
             // compare by underlying values for now
@@ -282,7 +282,7 @@ namespace Intel.PerfTune.RemotingBoundary2
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ID.GetHashCode();
         }
 
         public override bool Equals(object obj)
@@ -290,9 +290,8 @@ namespace Intel.PerfTune.RemotingBoundary2
             if (obj == null)
                 return false;
 
-            // Two KnobValues are equal when their IDs compare equal. Any other object is converted
-            // to RawValue's type first, e.g. KnobValue(5) equals 5L. The type check is exact, so a
-            // subclass instance takes the conversion path.
+            // Two KnobValues, subclasses included, are equal when their IDs compare equal. Any
+            // other object is converted to RawValue's type first, e.g. KnobValue(5) equals 5L.
             return this.CompareTo(obj) == 0;
         }
         #endregion
@@ -433,17 +432,18 @@ namespace Intel.PerfTune.RemotingBoundary2
             //  To exercise error handling, wrapping this Linq function in a try-catch for now.
             try
             {
-                // Union minus intersection keeps knobs found in only one state. KnobData does not
-                // override Equals, so knobs match only when both states hold the same object, as
-                // after Clone.
-                d = ((IState)this).Knobs.Values.Union(target.Knobs.Values)    //  First, find all the entries from both states
-                                    .Except(((IState)this).Knobs.Values.Intersect(target.Knobs.Values)); //  Now get rid of the ones that are the same
+                // Union minus intersection keeps knobs found in only one state or changed between
+                // them. Knobs match by the values KnobComparer compares, not by object.
+                var comparer = new KnobComparer<IKnob>();
+                d = ((IState)this).Knobs.Values.Union(target.Knobs.Values, comparer)    //  First, find all the entries from both states
+                                    .Except(((IState)this).Knobs.Values.Intersect(target.Knobs.Values, comparer), comparer); //  Now get rid of the ones that are the same
             }
             catch
             {
             }
 
-            return d.ToDictionary(k => k.ID);
+            // A knob changed between the states appears twice; this state's version, met first, is kept.
+            return d.GroupBy(k => k.ID).ToDictionary(g => g.Key, g => g.First());
         }
 
         #region Clone

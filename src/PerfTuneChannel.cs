@@ -51,15 +51,13 @@ namespace Intel.PerfTune.RemotingBoundary2
                 {
                     // set channel dictionary
 
-                    // Only allow everyone to talk to the service. 
-                    // By default, the service only accepts calls from authenticated clients
-                    // and the code for the service is designed to handle unauthenticated access.
-                    // This also allows the PerfTuneApp to start elevated and the GUI will still be able to
-                    // talk to the service, or vice versa.
-                    SecurityIdentifier everyoneSid =
-                        new SecurityIdentifier(WellKnownSidType.WorldSid, null);
+                    // Only allow the current user to call this channel, as its server formatter
+                    // deserializes whatever it is sent. An elevated and a non-elevated process of
+                    // the same user run as the same account, so the PerfTuneApp can still start
+                    // elevated and the GUI will still be able to talk to the service, or vice versa.
+                    string currentUser = WindowsIdentity.GetCurrent().Name;
                     ListDictionary channelSettings = new ListDictionary();
-                    channelSettings[PerfTuneChannelConfig.authorizedGroupName] = everyoneSid.Translate(typeof(NTAccount)).ToString();
+                    channelSettings[PerfTuneChannelConfig.authorizedGroupName] = currentUser;
                     channelSettings[PerfTuneChannelConfig.suppressChannelData] = PerfTuneChannelConfig.SuppressChannelDataValue;
                     channelSettings[PerfTuneChannelConfig.typeFilterLevel] = PerfTuneChannelConfig.typeFilterLevelValue;
                     channelSettings[PerfTuneChannelConfig.connectionTimeout] = PerfTuneChannelConfig.ConnectionTimeoutValue;

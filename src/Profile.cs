@@ -41,9 +41,13 @@ namespace Intel.PerfTune.RemotingBoundary2
         /// </summary>
         public Profile(ProfileID id, string name)
         {
-            // The Values and Metadata setters replace the dictionary, so they attach this handler
+            // The Values and Metadata setters replace the dictionary, so they attach these handlers
             // again to the new instance.
             profileValues.Changed += (dict, args) =>
+                {
+                    UpdateTimeStamp();
+                };
+            metadata.Changed += (dict, args) =>
                 {
                     UpdateTimeStamp();
                 };

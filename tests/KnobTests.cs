@@ -53,6 +53,7 @@ public class KnobTests
         var target = StateOf(Knob("CoreRatio", 41), Knob("Mode", "Turbo"), Knob("Fan", 1L));
 
         Assert.Equal(new[] { "CoreRatio" }, current.Diff(target).Keys.Select(k => k.ToString()));
+        Assert.Equal(new[] { "CoreRatio" }, current.Diff((IState)target).Keys.Select(k => k.ToString()));
 
         var other = StateOf(shared, Knob("Cache", 8));
         var onlyInOne = current.Diff((IState)other).Keys.Select(k => k.ToString()).OrderBy(k => k);
@@ -100,6 +101,11 @@ public class KnobTests
         Assert.False(data.CheckHash(hash));
     }
 
+    private class Volts : KnobValue
+    {
+        public Volts(IComparable value) : base(value) { }
+    }
+
     [Fact]
     public void KnobValueComparison()
     {
@@ -109,6 +115,8 @@ public class KnobTests
         Assert.True(five.Equals(5L));
         Assert.True(five.CompareTo(new KnobValue(10)) < 0);
         Assert.True(new KnobValue("5").Equals(five));
+        Assert.Contains(new KnobValue("5"), new HashSet<KnobValue> { five });
+        Assert.True(five.Equals(new Volts(5)));
         Assert.Equal(42, new KnobValue("42").IntValue);
         Assert.Equal(1.5f, new KnobValue("1.5").FloatValue);
     }
