@@ -1,10 +1,9 @@
 // Stand-in for the PerfTune host service, the Windows service that owns the tuning hardware,
 // which is not rebuilt here. It publishes an IService on the IPC port and object URI that
-// PerfTuneChannel.Connect names, records and prints the id of each registered client process,
+// PerfTuneChannel.Connect names, prints the id of each registered client process,
 // and runs until it is stopped.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Resources;
 using System.Runtime.Remoting;
@@ -20,12 +19,8 @@ namespace PerfTuneHostStub
     /// </summary>
     public class HostService : MarshalByRefObject, IService
     {
-        private readonly List<int> registered = new List<int>();
-
         public void RegisterProcess(int processId)
         {
-            lock (registered)
-                registered.Add(processId);
             Console.WriteLine("registered process " + processId.ToString(CultureInfo.InvariantCulture));
         }
 
