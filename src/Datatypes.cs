@@ -319,7 +319,7 @@ namespace Intel.PerfTune.RemotingBoundary2
             // Casting to object avoids calling this operator again recursively.
             if ((object)val1 == null)
                 return ((object)val2 == null);
-            return val1.Equals((object)val2);
+            return val1.Equals(val2);
         }
 
         /// <summary>Inequality Operator</summary>

@@ -53,7 +53,7 @@ namespace Intel.PerfTune.RemotingBoundary2
                 };
 
             // A null or empty id is replaced by a generated one, so the ID text is never empty.
-            this.profileID = (BaseID) id != null && id.ToString().Length > 0 ? id : CreateProfileID();
+            this.profileID = id != null && id.ToString().Length > 0 ? id : CreateProfileID();
             // An empty or null name falls back to the ID text; the Name setter keeps the same
             // rule.
             this.profileName = name != null && name.Length > 0 ? name : profileID.ToString();
