@@ -413,15 +413,15 @@ namespace Intel.PerfTune.RemotingBoundary2
 
         public IProfile ToProfile()
         {
-            var Profile = new Profile();
+            var profile = new Profile();
             foreach (var knob in Knobs.Keys)
             {
                 // Proposed takes precedence over Active, so each knob needs at least one of them;
                 // if both are null, reading ID throws.
-                Profile.Values.Add(knob, (Knobs[knob].Proposed ?? Knobs[knob].Active).ID);
+                profile.Values.Add(knob, (Knobs[knob].Proposed ?? Knobs[knob].Active).ID);
             }
 
-            return Profile;
+            return profile;
         }
 
         public IDictionary<KnobID, IKnob> Diff(IState target)
