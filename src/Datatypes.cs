@@ -464,5 +464,5 @@ namespace Intel.PerfTune.RemotingBoundary2
         }
         #endregion
     }
+    #endregion
 }
-#endregion
